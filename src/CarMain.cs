@@ -68,7 +68,7 @@ public class CarMain : MonoBehaviour {
 	public GameObject damageCamera;
 
 	public GameObject[] m_Vehicles;
-	public ManualCamera replay1Smooth;
+	public SmoothFollowC replay1Smooth;
 	public SmoothLookAtC replay2Look;
 	public SmoothLookAtC replay3Look;
 
@@ -281,8 +281,8 @@ public class CarMain : MonoBehaviour {
 		viewHeight=GetComponent<CameraSettings>().mHeight[m_currentCar];
 		viewDistance=GetComponent<CameraSettings>().mDistance[m_currentCar];
 		mCameraObject=GameObject.Find ("Main Camera");
-		mCameraObject.GetComponent<CamSmoothFollow>().distance=viewDistance;
-		mCameraObject.GetComponent<CamSmoothFollow>().height=viewHeight;
+		mCameraObject.GetComponent<SmoothFollowC>().distance=viewDistance;
+		mCameraObject.GetComponent<SmoothFollowC>().height=viewHeight;
 		mScorePanelMain=GameObject.Find ("Score_Bg");
 		if (mScorePanelMain.activeSelf){
 			mScorePanelMain.SetActive (false);

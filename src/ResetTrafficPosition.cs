@@ -6,7 +6,7 @@ public class ResetTrafficPosition : MonoBehaviour
     public Vector3 mPosition;
     public Quaternion mRotation;
 
-    private TrafficMovement mMove;
+    private simpleMove mMove;
 
     //init the required vars
     private void Start()
@@ -15,7 +15,7 @@ public class ResetTrafficPosition : MonoBehaviour
         mPosition = transform.localPosition;
         mRotation = transform.localRotation;
         // Requires TrafficMovement on this same object, or ResetEverything fails.
-        mMove = GetComponent<TrafficMovement>();
+        mMove = GetComponent<simpleMove>();
     }
 
     //reset the object's transforms to their original position

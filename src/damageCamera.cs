@@ -119,7 +119,7 @@ public class damageCamera : MonoBehaviour {
     public void endCamerAction()
     {
         main.SetActive(true);
-        main.transform.GetComponent<CamSmoothFollow>().enabled = false;
+        main.transform.GetComponent<SmoothFollowC>().enabled = false;
         main.GetComponent<Camera>().enabled = true;
         damage.SetActive(false);
         damage2.SetActive(false);
