@@ -104,6 +104,7 @@ public static class Scenes
 		GameObject menuObject = Obj("Menu");
 		MenuMain menu = menuObject.AddComponent<MenuMain>();
 		menu.mPremiumBool = Premium;
+		menu.isRotating = true;
 		menu.m_fade = fade;
 		menu.mAccounts = accounts;
 		menu.mTScore = menuObject.AddComponent<ManagerScores>();
@@ -128,6 +129,13 @@ public static class Scenes
 		menu.mCarUnlockCoins = Make<Text>("CarUnlockCoins").gameObject;
 		menu.buyCar = Demand("BuyCar");
 		menu.lockedImage = Obj("LockedImage");
+		menu.mNoUnlock = Obj("NoUnlockNotice", null, false);
+		menu.mLoginNotif = Obj("LoginNotice", null, false);
+		menu.mLoginNotifcationStart = Obj("LoginStartNotice", null, false);
+		menu.mLoginPanel = Obj("LoginPanel", null, false);
+		menu.mainUI = new[] { Obj("MainScreen") };
+		menu.trackUI = new[] { Obj("TrackScreen") };
+		menu.carUI = new[] { Obj("CarScreen") };
 		menu.vehicleModel = new GameObject[14];
 		for (int i = 0; i < 14; i++)
 			menu.vehicleModel[i] = Obj("Car" + i);
@@ -136,8 +144,12 @@ public static class Scenes
 		menu.mStarSprite2 = Assets<Sprite>("Stars", 5);
 		circuits.m_Menu = circuits.m_Main = carSelector.m_Menu = trackSelector.m_Menu = tutorial.mMainMenu = menu;
 
-		Make<StopRotating>("StopRotating").menuScript = menu;
-		Make<StopRotatingEnabled>("StopRotatingEnabled").myCollider = Collide(Obj("RotateTrigger"), "EnableTrigger").GetComponent<BoxCollider>();
+		Collide(Obj("StopRotating")).AddComponent<StopRotating>().menuScript = menu;
+		Collide(Obj("StopRotateTrigger"), "StopRotate");
+		BoxCollider turntable = Collide(Obj("CarTurntable")).GetComponent<BoxCollider>();
+		turntable.enabled = false;
+		Collide(Obj("StopRotatingEnabled")).AddComponent<StopRotatingEnabled>().myCollider = turntable;
+		Collide(Obj("EnableTrigger"), "EnableTrigger");
 		Make<PlaySpriteS>("PlaySprite").m_M = Obj("SpriteM", null, false);
 		Make<DynamicTextureSequence_CSharp>("TextureSequence").pictures = Assets<Texture2D>("Picture", 6);
 		animationPlay loop1 = Make<Image>("Flag").gameObject.AddComponent<animationPlay>();
