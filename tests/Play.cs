@@ -25,6 +25,8 @@ public class Play
 	{
 		MenuMain.mScreenVal = 0;
 		Time.timeScale = 1f;
+		EngineHost.SetAxis("Vertical", 0f);
+		EngineHost.SetAxis("Horizontal", 0f);
 		Program.Start(DataPath, premium);
 		return this;
 	}
