@@ -307,6 +307,10 @@ public static class Scenes
 		wheels.m_Fell = new bool[4];
 		wheels.mOtherWheels = new Transform[0];
 		car.AddComponent<ResetPlayerPosition>();
+		GameObject bumper = Collide(Obj("Bumper", car));
+		bumper.transform.localPosition = new Vector3(0f, 0.5f, 2f);
+		bumper.AddComponent<detachOnImpact>();
+		bumper.AddComponent<TrackParent>();
 		GameObject body = Collide(Obj("PlayerBody", car), "PlayerBody");
 		body.AddComponent<AudioSource>();
 		body.AddComponent<slowMotion>().mAudioClip = Asset<AudioClip>("Crash");

@@ -18,6 +18,25 @@ public class ComboSetup : MonoBehaviour
 	
 	private void OnTriggerEnter(Collider other)
 	{
+		// The player entering the stopped traffic starts the combo chain and counts as the tanker
+		// hit; mComboTwo picks the second counter's fields.
+		if(mStoppedTraffic == true && other.CompareTag("PlayerBody"))
+		{
+			hitCombo = true;
+			if(mComboTwo == false)
+			{
+				CarMain.comboInit = true;
+				mCarMain.mComboPos = transform.position;
+				mCarMain.hitTanker = true;
+			}
+			else
+			{
+				CarMain.comboInit2 = true;
+				mCarMain.mComboPos2 = transform.position;
+				mCarMain.hitTanker2 = true;
+			}
+		}
+
 		// addedCombo lets each object score at most once.
 		if(!addedCombo && other.CompareTag("OtherTraffic"))
 		{

@@ -15,6 +15,11 @@ public class detachOnImpact : MonoBehaviour
 
     }
 
+    void OnCollisionEnter(Collision collision)
+    {
+        removeMeFromParent();
+    }
+
     /// <summary>
     /// Unparents this object. It keeps its world position and from then on moves on its own.
     /// </summary>

@@ -34,6 +34,15 @@ public class showPoints : MonoBehaviour
         }
     }
 
+    /// <summary>
+    /// Each contact adds its relative speed to the damage and hands the crash camera a point here.
+    /// </summary>
+    void OnCollisionEnter(Collision collision)
+    {
+        TotalDamage += collision.relativeVelocity.magnitude;
+        GameObject.Find("MAIN").GetComponent<CarMain>().damageCamera.GetComponent<damageCamera>().addCameraPoint(transform.position, gameObject);
+    }
+
     public void showPointsNow()
     {
         showNow = true;
