@@ -397,7 +397,7 @@ public class CarMain : MonoBehaviour {
 	void Update() {
 
 		nitroText.text = nitroAmt.ToString();
-		mSteerValue=Input.GetAxis("Horizontal");
+		if (!ReplayManager2.mInPlayBack) mSteerValue=Input.GetAxis("Horizontal");
 		suedoSteer=mSteerValue;
 		mComboDebug=mComboScore;
 		mComboDebug2=mComboScore2;
