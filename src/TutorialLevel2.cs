@@ -88,14 +88,15 @@ public class TutorialLevel2 : MonoBehaviour {
     }
 
     /// <summary>
-    /// Marks the tutorial done and adds 500 coins. Each call pays again, so 1200 coins become 1700.
+    /// Marks the tutorial done and adds 500 coins to the save file. Each call pays again, so 1200
+    /// coins become 1700.
     /// </summary>
     public void HideComboStuff()
     {
         mComboTell.SetActive(false);
         PlayerPrefs.SetInt("Tutorial", 1);
-        int MMoney = PlayerPrefs.GetInt("MyCoins");
-        PlayerPrefs.SetInt("MyCoins", (MMoney + 500));
+        int MMoney = MenuMain.saveFile.GetInt("Coins", 0);
+        MenuMain.saveFile.SetInt("Coins", (MMoney + 500));
         PlayerPrefs.Save();
 
     }
