@@ -121,6 +121,9 @@ public class Commands
 					go.SendMessage("OnApplicationPause", true);
 				else
 					go.SendMessage("OnApplicationQuit", null);
+			// The engine writes PlayerPrefs when the application quits.
+			if (w[0] == "quit")
+				PlayerPrefs.Save();
 			return w[0] == "pause";
 		case "show":
 			Show(w.Length > 1 ? w[1] : "");

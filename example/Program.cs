@@ -16,6 +16,8 @@ public static class Program
 		// The splash plays by itself until it loads the menu.
 		for (int i = 0; i < 500 && EngineHost.SceneName == "Splash"; i++)
 			EngineHost.Step();
+		// The menu's first frame runs before anyone can touch it.
+		EngineHost.Step();
 	}
 
 	public static int Main(string[] args)

@@ -97,8 +97,8 @@ public static class Scenes
 		for (int i = 0; i < 7; i++)
 		{
 			if (i < 6)
-				tutorial.mTutBoxes[i] = Obj("TutStep" + i, tutorialBox, i == 1);
-			tutorial.mTutPremium[i] = Obj("TutPremiumStep" + i, tutorialBox, i == 1);
+				tutorial.mTutBoxes[i] = Obj("TutStep" + i, tutorialBox, i == 1 && !Premium);
+			tutorial.mTutPremium[i] = Obj("TutPremiumStep" + i, tutorialBox, i == 1 && Premium);
 		}
 
 		GameObject menuObject = Obj("Menu");

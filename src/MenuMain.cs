@@ -219,14 +219,14 @@ public class MenuMain : MonoBehaviour
 	public GameObject mPremMain;
 	public GameObject mRegMain;
 	/// <summary>
-	/// Static copy of mPremiumBool, set on every Start.
+	/// Static copy of mPremiumBool, set on every Awake, before any Start reads it.
 	/// </summary>
 	public static bool mPREMIUM;
 	public bool mPremiumBool;
 
 
 	
-	void Start()
+	void Awake()
 	{
 		if(mPremiumBool == true)
 		{
@@ -236,7 +236,10 @@ public class MenuMain : MonoBehaviour
 		{
 			mPREMIUM = false;
 		}
+	}
 
+	void Start()
+	{
 		// persistentDataPath has no trailing separator, so path keeps its leading slash.
 		string savePath = Application.persistentDataPath + path;
 		actPath = savePath;

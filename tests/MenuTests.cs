@@ -9,7 +9,7 @@ public class MenuTests
 
 	static Play Menu0(int coins = -1, bool premium = false)
 	{
-		return new Play(coins).Start(premium).Do("wait 0.1");
+		return new Play(coins).Start(premium);
 	}
 
 	[Fact]
@@ -155,8 +155,11 @@ public class MenuTests
 		Play play = new Play(100);
 		Directory.CreateDirectory(play.DataPath);
 		File.WriteAllText(Path.Combine(play.DataPath, "PlayerPrefs.txt"), "int\tCup3\t1\n");
-		play.Start(true).Do("wait 0.1");
+		play.Start(true);
 		Assert.True(MenuMain.mPREMIUM);
+		Assert.False(Play.Active("BuyCircuit0"));
+		Assert.True(Play.Active("TutPremiumStep1"));
+		Assert.False(Play.Active("TutStep1"));
 		Assert.False(Play.Find<Text>("coinAmt").enabled);
 		Assert.False(Play.Active("mCarUnlockBtn"));
 		Assert.True(Play.Active("mPremMain"));
@@ -173,6 +176,10 @@ public class MenuTests
 		Assert.Equal(1, PlayerPrefs.GetInt("PlayCrash"));
 		Assert.Equal(1, PlayerPrefs.GetInt("Circuit"));
 		Assert.Contains("int\tLoggedIn\t1", File.ReadAllText(Path.Combine(play.DataPath, "PlayerPrefs.txt")));
+		play.Do("set Accounts username ace", "set Accounts password pw", "click Accounts Login", "click Menu LoadCrash", "click Menu LoadScene", "wait 3.5", "quit");
+		string saved = File.ReadAllText(Path.Combine(play.DataPath, "PlayerPrefs.txt"));
+		Assert.DoesNotContain("LogUser", saved);
+		Assert.Contains("int\tPlayCrash\t1", saved);
 	}
 
 	[Fact]
