@@ -239,6 +239,7 @@ public static class Scenes
 		carMain.mNitroAnim = nitroButton.AddComponent<animationPlayNitro>();
 		carMain.mNitroAnim.mSprites = Assets<Sprite>("Nitro", 4);
 		carMain.mNitroAnim.mOSprites = Assets<Sprite>("NitroOn", 4);
+		carMain.mNitroAnim.mPlay = true;
 		carMain.mFirstNitro = Obj("NitroIntro", null, false);
 		carMain.GAMEOVERPANEL = Obj("GameOverPanel");
 		carMain.m_CircuitOverPanel = Obj("CircuitOverPanel", null, false);

@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 public class RaceTests
@@ -23,6 +24,12 @@ public class RaceTests
 		Assert.Equal((int)EGear.Drive, Car.gearInput);
 		Assert.True(int.Parse(Play.Text("speedLabel")) > 10);
 		Assert.True(Car.transform.eulerAngles.y > 10f);
+		// The front wheel's axle, whatever its spin, turns with the steering: sin 30° at full lock.
+		Transform wheel = Play.Find<Transform>("WheelFL");
+		Assert.Equal(-0.5f, (wheel.localRotation * Vector3.right).z, 2);
+		play.Do("axis Horizontal -0.5", "wait 0.1");
+		Assert.Equal(0.259f, (wheel.localRotation * Vector3.right).z, 2);
+		Assert.True(Play.Find<WheelAlignmentTraffic>("Traffic0").rlWheelCollider.rpm > 100f);
 		Assert.True(Play.Find<Transform>("WheelRL").localEulerAngles.x != 0f);
 		Assert.NotEqual(new Vector3(0f, 3.5f, -10f), Play.Find<Transform>("Main Camera").position);
 		Assert.NotEqual(Play.Find<Transform>("Path0Start").position, Play.Find<Transform>("Traffic0").position);
@@ -53,7 +60,11 @@ public class RaceTests
 	public void NitroBoostsForTwoSecondsAndTheAdGivesThreeOnce()
 	{
 		Play play = Race(3.1f);
+		Image button = Play.Find<Image>("NitroButton");
+		Assert.StartsWith("NitroOn", button.sprite.name);
 		play.Do("press A", "click MAIN UseNitro", "wait 0.1");
+		Assert.StartsWith("Nitro", button.sprite.name);
+		Assert.DoesNotContain("On", button.sprite.name);
 		Assert.True(Play.Active("NitroFlame"));
 		Assert.True(Play.Find<AudioSource>("MAIN").isPlaying);
 		Assert.Equal(2, Main.nitroAmt);
@@ -64,6 +75,7 @@ public class RaceTests
 		play.Do("wait 0.5");
 		Assert.False(Play.Active("NitroFlame"));
 		Assert.Equal(8f, Car.motorMax);
+		Assert.StartsWith("NitroOn", button.sprite.name);
 		play.Do("wait 1.6");
 		Assert.Equal(65f, Play.Find<Camera>("Main Camera").fieldOfView);
 

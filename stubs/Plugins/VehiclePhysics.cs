@@ -1,6 +1,6 @@
 // A plain stand-in for the third-party vehicle-physics package (there is no physics engine here):
 // the car components that the game's scripts set and read. CarControl moves the car's Rigidbody
-// from its inputs so that driving shows.
+// from its inputs and steers its front wheel colliders so that driving shows.
 using UnityEngine;
 
 public enum EGear { Reverse = -1, Neutral = 0, Drive = 1 }
@@ -20,6 +20,7 @@ public class CarControl : MonoBehaviour
 
 	const float BrakeMax = 12f;
 	const float TurnRate = 60f;
+	const float SteerLock = 30f;
 
 	void FixedUpdate()
 	{
@@ -39,6 +40,11 @@ public class CarControl : MonoBehaviour
 		Quaternion q = Quaternion.Euler(0f, turn, 0f);
 		transform.rotation = q * transform.rotation;
 		body.velocity = q * body.velocity;
+
+		// The front wheels, taken as WheelAlignment takes them, turn with the steering.
+		foreach (CarAntiRollBar bar in GetComponents<CarAntiRollBar>())
+			if (bar.AntiRoll > 8000f)
+				bar.WheelL.steerAngle = bar.WheelR.steerAngle = steerInput * SteerLock;
 	}
 }
 

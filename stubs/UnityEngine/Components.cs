@@ -82,7 +82,7 @@ namespace UnityEngine
 				{
 					Rigidbody rb = t.GetComponent<Rigidbody>();
 					if (rb != null)
-						return Vector3.Dot(rb.velocity, transform.forward) / (2f * (float)Math.PI * radius) * 60f;
+						return Vector3.Dot(rb.velocity, t.forward) / (2f * (float)Math.PI * radius) * 60f;
 				}
 				return 0f;
 			}
