@@ -161,10 +161,11 @@ public static class Scenes
 		Make<Image>("Arrow").gameObject.AddComponent<animationPlay3>().mSprites = Assets<Sprite>("Arrow", 6);
 	}
 
-	/// <summary>The race: kind 0 a race, 1 and 2 the training levels.</summary>
+	/// <summary>The race: kind 0 a race, 1 and 2 the training levels, which hold the first
+	/// track's values but their own name and score key.</summary>
 	static void Race(int kind)
 	{
-		int track = Mathf.Clamp(PlayerPrefs.GetInt("SelectedTrack"), 0, TrackNames.Length - 1);
+		int track = kind > 0 ? 0 : Mathf.Clamp(PlayerPrefs.GetInt("SelectedTrack"), 0, TrackNames.Length - 1);
 		int vehicle = PlayerPrefs.GetInt("SelectedVehicle");
 
 		GameObject aButton = Collide(Obj("AButton"));
@@ -247,8 +248,8 @@ public static class Scenes
 		damage.mainUI = new[] { carMain.m_MainGameUI };
 
 		int circuit = track / 3;
-		carMain.curCourse = TrackNames[track];
-		carMain.mSinglePref = ScoreKeys[track];
+		carMain.curCourse = kind > 0 ? "Training" : TrackNames[track];
+		carMain.mSinglePref = kind > 0 ? "SingleTraining" : ScoreKeys[track];
 		carMain.CourseNumber = track == 17 ? "18" : track.ToString();
 		carMain.LoadFinishCir = track % 3 == 2 || track > 14;
 		carMain.nextCircuitCourse = track + 1;
@@ -261,7 +262,7 @@ public static class Scenes
 		carMain.mTwo = bands[1];
 		carMain.mThree = bands[2];
 		carMain.mFour = bands[3];
-		carMain.tutLevel = kind == 1;
+		carMain.tutLevel = kind > 0;
 		carMain.mTut2 = kind == 2;
 		if (kind == 2)
 			carMain.mTutLevel2 = Tutorial2(carMain);
@@ -389,6 +390,9 @@ public static class Scenes
 		tutorial.mTutView = new[] { Obj("TutorialView") };
 		tutorial.mCMain = carMain;
 		Fill(tutorial, 1);
+		GameObject nitroGo = Collide(Obj("NitroGo"));
+		nitroGo.transform.position = new Vector3(0f, 0f, 30f);
+		nitroGo.AddComponent<NitroGo>().mTutLevel2 = tutorial;
 		return tutorial;
 	}
 

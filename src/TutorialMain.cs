@@ -49,4 +49,9 @@ public class TutorialMain : MonoBehaviour {
         }
       
     }
+
+    public void LoadTraining()
+    {
+        Application.LoadLevel("Training_Level1");
+    }
 }
