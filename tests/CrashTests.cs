@@ -12,7 +12,7 @@ public class CrashTests
 	{
 		Play play = new Play(coins);
 		File.WriteAllText(Path.Combine(play.DataPath, "PlayerPrefs.txt"), "int\tCup1\t1\n");
-		play.Start().Do("wait 0.1");
+		play.Start();
 		foreach (string click in clicks)
 			play.Do("click Menu " + click);
 		return play.Do("wait 0.02", "wait 3.2", "press A", "wait 1");

@@ -205,7 +205,7 @@ public class MenuTests
 	{
 		Play play = new Play();
 		File.WriteAllText(Path.Combine(play.DataPath, "PlayerPrefs.txt"), prefs.Replace(' ', '\t').Replace(';', '\n'));
-		return play.Start().Do("wait 0.1");
+		return play.Start();
 	}
 
 	[Fact]

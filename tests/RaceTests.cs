@@ -10,7 +10,7 @@ public class RaceTests
 	/// <summary>Crash mode with the first car, from the menu, stopped at the given time after the load.</summary>
 	public static Play Race(float seconds, int coins = -1)
 	{
-		return new Play(coins).Start().Do("wait 0.1", "click Menu LoadCrash", "click Menu LoadScene", "wait 0.02", "wait " + seconds);
+		return new Play(coins).Start().Do("click Menu LoadCrash", "click Menu LoadScene", "wait 0.02", "wait " + seconds);
 	}
 
 	[Fact]

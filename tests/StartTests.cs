@@ -6,7 +6,7 @@ public class StartTests
 	[Fact]
 	public void SplashReachesTheMenuWithTheSavedCoinsAndTheFirstGameTutorial()
 	{
-		new Play(1234).Start().Do("wait 0.1");
+		new Play(1234).Start();
 		Assert.Equal("MainMenu", EngineHost.SceneName);
 		Assert.Equal("1234", Play.Text("coinAmt"));
 		Assert.True(Play.Active("TutorialBox"));
