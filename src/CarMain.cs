@@ -458,12 +458,12 @@ public class CarMain : MonoBehaviour {
 		//text
 		if (mComboDebug < 2){
 			for (int i=0;i<mComboTextMesh.Length;i++){
-				mComboTextMesh[i].renderer.enabled=true;
+				mComboTextMesh[i].GetComponent<Renderer>().enabled=true;
 				mComboTextMesh[i].text=string.Empty;
 			}
 		}else if (mComboDebug >=2 && mComboDebug <=9){
 			for (int i=0;i<mComboTextMesh.Length;i++){
-				mComboTextMesh[i].renderer.enabled=true;
+				mComboTextMesh[i].GetComponent<Renderer>().enabled=true;
 				mComboTextMesh[i].text=mComboDebug.ToString()+"x Combo!";
 			}
 		}else if (mComboDebug>=10){
@@ -475,12 +475,12 @@ public class CarMain : MonoBehaviour {
 		//text 2
 		if (mComboDebug2 < 2){
 			for (int i=0;i<mComboTextMesh2.Length;i++){
-				mComboTextMesh2[i].renderer.enabled=true;
+				mComboTextMesh2[i].GetComponent<Renderer>().enabled=true;
 				mComboTextMesh2[i].text=string.Empty;
 			}
 		}else if (mComboDebug2 >=2 && mComboDebug2 <=9){
 			for (int i=0;i<mComboTextMesh2.Length;i++){
-				mComboTextMesh2[i].renderer.enabled=true;
+				mComboTextMesh2[i].GetComponent<Renderer>().enabled=true;
 				mComboTextMesh2[i].text=mComboDebug2.ToString()+"x Combo!";
 			}
 		}else if (mComboDebug2>=10){
@@ -572,8 +572,8 @@ public class CarMain : MonoBehaviour {
 			// frame, or a gear change that needs a stop is never allowed.
 			m_bBrakeRelease = SendInput(m_Car, reverseRequiresStop, m_bBrakeRelease);
 			CarControl iCar = getSelectedCar();
-			Vector2 v=new Vector2(Vector3.Dot(iCar.rigidbody.velocity, iCar.gameObject.transform.forward),
-				Vector3.Dot(iCar.rigidbody.velocity, iCar.gameObject.transform.right));
+			Vector2 v=new Vector2(Vector3.Dot(iCar.GetComponent<Rigidbody>().velocity, iCar.gameObject.transform.forward),
+				Vector3.Dot(iCar.GetComponent<Rigidbody>().velocity, iCar.gameObject.transform.right));
 			float iSpeed =v.magnitude; 
 			// 2.237 converts m/s to mph, so 20 m/s reads 45.
 			speedLabel.text = Mathf.Round(iSpeed * 2.237f).ToString();
@@ -714,9 +714,9 @@ public class CarMain : MonoBehaviour {
 		fVertForward = Mathf.Clamp(startSpeed, 0, 1);
 		fHandbrake = Mathf.Clamp(Input.GetAxis("Jump"), 0, 1);
 
-		float fForwardSpeed = Vector3.Dot(Car.rigidbody.velocity, Car.rigidbody.transform.forward);
-		float fSideSpeed = Vector3.Dot(Car.rigidbody.velocity, Car.rigidbody.transform.right);
-		float fRotSpeed = Car.rigidbody.angularVelocity.magnitude;
+		float fForwardSpeed = Vector3.Dot(Car.GetComponent<Rigidbody>().velocity, Car.GetComponent<Rigidbody>().transform.forward);
+		float fSideSpeed = Vector3.Dot(Car.GetComponent<Rigidbody>().velocity, Car.GetComponent<Rigidbody>().transform.right);
+		float fRotSpeed = Car.GetComponent<Rigidbody>().angularVelocity.magnitude;
 		// This is the squared forward speed, so comparing it with GEARSPEEDMIN (0.2) means a real
 		// speed below about 0.45 m/s. fSideSpeed is squared the same way on the next line.
 		float fLateral2 = fForwardSpeed * fForwardSpeed;
@@ -907,11 +907,11 @@ public class CarMain : MonoBehaviour {
 		if (paused){
 			PlayerPrefs.SetInt("FromTour", 1);
 			PlayerPrefs.SetInt("LoggedIn",1);
-			PlayerPrefs.Save();
 			PlayerPrefs.DeleteKey ("LogUser");
 			PlayerPrefs.DeleteKey ("LogPass");
 			PlayerPrefs.SetInt("PlayCrash", 1);
 			PlayerPrefs.SetInt("Circuit", 1);
+			PlayerPrefs.Save();
 			print ("Paused");
 		}
 	}
@@ -964,6 +964,8 @@ public class CarMain : MonoBehaviour {
 		PlayerPrefs.SetInt("FinalScore", TOTALSCORE);
 		if (comboInit){
 			PlayerPrefs.SetInt ("ComboScore", mComboDebug*2000);
+		}else{
+			PlayerPrefs.SetInt ("ComboScore", 0);
 		}
 		if (hitTanker){
 			//successful hit
@@ -1031,6 +1033,8 @@ public class CarMain : MonoBehaviour {
 		PlayerPrefs.SetInt("FinalScore", TOTALSCORE);
 		if (comboInit){
 			PlayerPrefs.SetInt ("ComboScore", mComboDebug*2000);
+		}else{
+			PlayerPrefs.SetInt ("ComboScore", 0);
 		}
 		if (hitTanker){
 			//successful hit
@@ -1052,8 +1056,6 @@ public class CarMain : MonoBehaviour {
 		
 		
 		mGo=0;
-		// ComboScore is only rewritten when comboInit is set. Otherwise the value read back is
-		// whatever was stored earlier.
 		mComboInt=PlayerPrefs.GetInt("ComboScore");
 		mDamage=PlayerPrefs.GetInt("FinalScore");
 		mComboScoreText.text=mComboInt.ToString();

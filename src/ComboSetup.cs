@@ -42,7 +42,7 @@ public class ComboSetup : MonoBehaviour
 		{
 			// Every OtherTraffic collider needs a ComboSetup; mComboTwo picks which counter
 			// scores.
-			if(other.collider.GetComponent<ComboSetup>().hitCombo == true && other.GetComponent<ComboSetup>().mComboTwo == false)
+			if(other.GetComponent<ComboSetup>().hitCombo == true && other.GetComponent<ComboSetup>().mComboTwo == false)
 			{
 				CarMain.mComboScore +=1;
 				// Marking this car lets its own later touches score for others.
@@ -50,7 +50,7 @@ public class ComboSetup : MonoBehaviour
 				addedCombo = true;
 			}
 			
-			else if(other.collider.GetComponent<ComboSetup>().hitCombo == true && other.GetComponent<ComboSetup>().mComboTwo == true)
+			else if(other.GetComponent<ComboSetup>().hitCombo == true && other.GetComponent<ComboSetup>().mComboTwo == true)
 			{
 				CarMain.mComboScore2 +=1;
 				hitCombo = true;

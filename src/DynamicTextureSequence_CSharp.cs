@@ -28,7 +28,7 @@ public class DynamicTextureSequence_CSharp : MonoBehaviour
 		// position and create rectangle
 		Rect rect = new Rect(Random.Range(0, Screen.width - 120), Random.Range(0, Screen.height - 120), 120, 120);
 		// Subtracting 120 keeps the whole 120-pixel picture on screen.
-		obj.guiTexture.pixelInset = rect;
+		obj.GetComponent<GUITexture>().pixelInset = rect;
 
 		// create the texture sequence attached to the object (which will play it)
 		TextureSequence.CreateAndPlay(obj, pictures, 1.5f, 1.0f, TextureSequenceLoop.none);

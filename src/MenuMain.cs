@@ -261,7 +261,9 @@ public class MenuMain : MonoBehaviour
 
 
 		//Coin ref
+		// A new player's 500 starting coins are stored at once, so every later read finds them.
 		mCoin2 = saveFile.GetInt ("Coins", 500);
+		saveFile.SetInt ("Coins", mCoin2);
 		coinAmt.text = mCoin2.ToString ();
 		//MANAGE GAMES AND TUTORIAL
 		mFirstGame = PlayerPrefs.GetInt("Tutorial", 0);
@@ -530,8 +532,7 @@ public class MenuMain : MonoBehaviour
 		if(cup1 == 0)
 		{
 			// Tracks follow cups in both modes: Cup1 covers 0–2, Cup2 3–5, Cup3 6–8, Cup4 9–11 and
-			// Cup5 12–16. The TrackN keys that BuyTrack writes take no part here, so these locks
-			// come from cups alone.
+			// Cup5 12–16. A track bought with coins is then unlocked by its TrackN key.
 			trackLock [0] = true;
 			trackLock [1] = true;
 			trackLock [2] = true;
@@ -598,6 +599,7 @@ public class MenuMain : MonoBehaviour
 			trackLock [15] = false;
 			trackLock [16] = false;
 		}
+		CheckBoughtTracks();
 
 
 		// A first run grants 3 nitros and stores them, so later runs read the saved count.
@@ -1034,8 +1036,7 @@ public class MenuMain : MonoBehaviour
 		coinAmt.text = mCoin2.ToString();
 		mUnlockTrackCircuit.SetActive(false);
 		mCircuitIndex.enabled = false;
-		// Same cup-to-track mapping as in Start. A track unlock held only in trackLock, as
-		// BuyTrack leaves it, lasts until this point.
+		// Same cup-to-track mapping as in Start, then the TrackN keys of bought tracks.
 		if(cup1 == 0)
 		{
 			trackLock [0] = true;
@@ -1104,6 +1105,7 @@ public class MenuMain : MonoBehaviour
 			trackLock [15] = false;
 			trackLock [16] = false;
 		}
+		CheckBoughtTracks();
 
 
 		isInTrack = false;
@@ -2108,7 +2110,7 @@ public class MenuMain : MonoBehaviour
 	{
 
 		// The price is trackAmt at the shown index. Coins are deducted in saveFile and the unlock
-		// key goes to PlayerPrefs. Track 0 writes no key.
+		// key goes to PlayerPrefs.
 		if(mCoin2 >= trackAmt[trackIndex])
 		{
 			mCoin2 -= trackAmt[trackIndex];
@@ -2116,6 +2118,10 @@ public class MenuMain : MonoBehaviour
 
 			trackLock[trackIndex] = false;
 			buyTrack.SetActive(false);
+			if(trackIndex == 0)
+			{
+				PlayerPrefs.SetInt ("Track0", 1);
+			}
 			if(trackIndex == 1)
 			{
 				PlayerPrefs.SetInt ("Track1", 1);
@@ -2194,6 +2200,20 @@ public class MenuMain : MonoBehaviour
 		}
 	}
 
+	/// <summary>
+	/// A TrackN key of 1, written by BuyTrack, unlocks that track whatever its cup.
+	/// </summary>
+	void CheckBoughtTracks()
+	{
+		for(int i = 0; i < trackLock.Length; i++)
+		{
+			if(PlayerPrefs.GetInt ("Track" + i) == 1)
+			{
+				trackLock[i] = false;
+			}
+		}
+	}
+
 	public void NoUnlockOpen()
 	{
 		mNoUnlock.SetActive(true);
@@ -2235,6 +2255,12 @@ public class MenuMain : MonoBehaviour
 	}
 	public void BuyVehicle()
 	{
+		// A car already unlocked, or bought and still in its unlock animation, is not charged
+		// again.
+		if(vehicleLock[mVehicleUnlockValue] == false || PlayerPrefs.GetInt ("Car" + mVehicleUnlockValue) == 1)
+		{
+			return;
+		}
 
 		if(mCoin2 >= vehicleAmt[mVehicleUnlockValue])
 		{
@@ -3019,8 +3045,7 @@ public class MenuMain : MonoBehaviour
 			{
 				m_TrackLockImage.SetActive(true);
 				buyTrack.SetActive(true);
-				// Track 14 is the one locked track that keeps mUnlockTrackCircuit hidden.
-				mUnlockTrackCircuit.SetActive(false);
+				mUnlockTrackCircuit.SetActive(true);
 			}
 			else if(trackIndex == 14 && trackLock[trackIndex] == false)
 			{
@@ -3219,6 +3244,7 @@ public class MenuMain : MonoBehaviour
 	
 	/// <summary>
 	/// Rebuilds track locks for cups 2 to 5 only, so tracks 0 to 2 keep their current lock.
+	/// Bought tracks stay unlocked.
 	/// </summary>
 	public void BoughtCircuit()
 	{
@@ -3281,6 +3307,7 @@ public class MenuMain : MonoBehaviour
 			trackLock [15] = false;
 			trackLock [16] = false;
 		}
+		CheckBoughtTracks();
 	}
 	
 	//CRASH TESTING//
@@ -3558,9 +3585,8 @@ public class MenuMain : MonoBehaviour
 			{
 				mStarSingleSprite.sprite = mStarSprite2[0];
 			}
-			else if(mScore > 20000 && mScore <= 50000)
+			else if(mScore > 20000 && mScore <= 40000)
 			{
-				// These ranges overlap; in else-if order a score of 45000 takes tier 1.
 				mStarSingleSprite.sprite = mStarSprite2[1];
 			}
 			else if(mScore > 40000 && mScore <= 55000)

@@ -43,7 +43,7 @@ public class ReplayManager2 : MonoBehaviour
 			player.ResetEverything();
 		foreach (ResetTrafficPosition traffic in FindObjectsOfType<ResetTrafficPosition>())
 			traffic.ResetEverything();
-		Rigidbody body = mCarMain.curCarControl.rigidbody;
+		Rigidbody body = mCarMain.curCarControl.GetComponent<Rigidbody>();
 		body.velocity = Vector3.zero;
 		body.angularVelocity = Vector3.zero;
 		HandBack();

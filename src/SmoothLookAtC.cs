@@ -43,8 +43,8 @@ public class SmoothLookAtC : MonoBehaviour {
             // pixels gives +50, which adds 25 degrees at zoomSpeed 0.5, clamped to 25–75.
             float deltaMagnitude = prevTouchDeltaMag - touchDeltaMag;
 
-            camera.fieldOfView += deltaMagnitude * zoomSpeed;
-            camera.fieldOfView = Mathf.Clamp(camera.fieldOfView, minFOV, maxFOV);
+            myCam.fieldOfView += deltaMagnitude * zoomSpeed;
+            myCam.fieldOfView = Mathf.Clamp(myCam.fieldOfView, minFOV, maxFOV);
         }
     }
 	 
@@ -57,7 +57,7 @@ public class SmoothLookAtC : MonoBehaviour {
 				_myTransform.rotation = Quaternion.Slerp(_myTransform.rotation, rotation, Time.deltaTime * damping);
 			} else {
 				//Just lookat
-				_myTransform.rotation = Quaternion.FromToRotation(-Vector3.forward, ((new Vector3(target.position.x, target.position.y, target.position.z)) - _myTransform.position).normalized);
+				_myTransform.rotation = Quaternion.FromToRotation(Vector3.forward, ((new Vector3(target.position.x, target.position.y, target.position.z)) - _myTransform.position).normalized);
 				
 				// alpha fades toward 0 inside minDistance and back toward 1 outside it, at 2 ×
 				// deltaTime per frame.

@@ -40,8 +40,8 @@ public class WheelAlignment : MonoBehaviour {
 		}
 		if (!m_Fell [1]) {
 			frWheel.Rotate (rotateVector);
-			Vector3 mSteer2 = flWheel.localEulerAngles;
-			var steerAngle2 = mFrontLeft.steerAngle - mSteer2.z;
+			Vector3 mSteer2 = frWheel.localEulerAngles;
+			var steerAngle2 = mFrontRight.steerAngle - mSteer2.z;
 			mSteer2.y = steerAngle2;
 			frWheel.transform.localEulerAngles = mSteer2;
 		}

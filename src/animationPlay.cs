@@ -19,6 +19,8 @@ public class animationPlay : MonoBehaviour {
 
         if (mPlay)
         {
+            // OnEnable has already started the loop; it restarts here as the only one.
+            StopCoroutine("StartAnim");
             StartCoroutine("StartAnim");
         }     
 	}
@@ -46,11 +48,13 @@ public class animationPlay : MonoBehaviour {
 
         index++;
 
-        // One-shot mode ends after the last sprite. Forever mode wraps index to 0 and loops.
+        // One-shot mode ends after the last sprite, ready to play again from the first when
+        // enabled. Forever mode wraps index to 0 and loops.
         if (!mForever)
         {
             if (index == mSprites.Length)
             {
+                index = 0;
                 StopCoroutine("StartAnim");
             }
             else

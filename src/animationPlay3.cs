@@ -28,10 +28,12 @@ public class animationPlay3 : MonoBehaviour
     }
 
     /// <summary>
-    /// Started by reference, so StopCoroutine with a name cannot stop this loop.
+    /// Started by reference, so StopCoroutine with a name cannot stop this loop; a running loop
+    /// is stopped with all of them before a new one starts.
     /// </summary>
     void DoAnim()
     {
+        StopAllCoroutines();
         StartCoroutine(StartAnim());
     }
 

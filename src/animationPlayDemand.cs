@@ -22,11 +22,12 @@ public class animationPlayDemand : MonoBehaviour {
     }
 
     /// <summary>
-    /// Plays once from the first sprite on each call. mImage must first be fetched by Start or
-    /// GetImage.
+    /// Plays once from the first sprite on each call, stopping a playback still running.
+    /// mImage must first be fetched by Start or GetImage.
     /// </summary>
     public void DoAnim()
     {
+        StopAllCoroutines();
         index = 0; 
         StartCoroutine(StartAnim());
     }

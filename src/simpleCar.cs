@@ -66,9 +66,9 @@ public class simpleCar : MonoBehaviour
         if (m_Ended) return;
 
         mRigidBodyVelo = mRigid.velocity.magnitude;
-        // Accelerates at 17 units/s² while speed is below 35. The cast truncates, so 34.9 counts
-        // as 34.
-        if ((int)mRigidBodyVelo < 35)
+        // Accelerates at 17 units/s² while speed is below 35, until impact. The cast truncates, so
+        // 34.9 counts as 34.
+        if ((int)mRigidBodyVelo < 35 && !stopAcc)
         {
             mRigid.AddForce(transform.forward * 17.0f, ForceMode.Acceleration);
         }

@@ -51,6 +51,11 @@ public class CrashTests
 		Assert.Equal("1000", Play.Text("EarnedCoins"));
 		Assert.True(Play.Active("m_Stars1"));
 		Assert.Equal(6320, PlayerPrefs.GetInt("SingleLA"));
+
+		// A retry with no combo adds none of the last race's combo.
+		Crash(play.Do("key T", "wait 3.2", "press A", "wait 0.5"), 5).Do("wait 11");
+		Assert.Equal("0", Play.Text("mComboScoreText"));
+		Assert.Equal("50", Play.Text("mFinalScore"));
 	}
 
 	[Fact]

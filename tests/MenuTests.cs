@@ -49,6 +49,10 @@ public class MenuTests
 		play.Do("click Menu LoadTrack", "click Menu BuyTrack");
 		Assert.False(Menu.trackLock[0]);
 		Assert.Equal(500, MenuMain.saveFile.GetInt("Coins", 0));
+		play.Do("click Menu LoadMain");
+		Assert.False(Menu.trackLock[0]);
+		play.Do("load MainMenu", "wait 0.1", "click Menu LoadTrack");
+		Assert.False(Menu.trackLock[0]);
 		play.Do("click Menu TrackLeftArrow", "click Menu BuyTrack");
 		Assert.True(Menu.trackLock[1]);
 		Assert.True(Play.Active("NoUnlockNotice"));
@@ -69,25 +73,30 @@ public class MenuTests
 	[Fact]
 	public void BuyingACarUnlocksItAfterItsAnimationAndIsRefusedWhenShort()
 	{
-		Play play = Menu0(3500);
-		play.Do("click Menu LoadCrash", "trigger CarSelector CarBox3", "click Menu BuyCarValue", "wait 1");
-		Assert.Equal(500, MenuMain.saveFile.GetInt("Coins", 0));
+		Play play = Menu0(6500);
+		play.Do("click Menu LoadCrash", "trigger CarSelector CarBox3", "click Menu BuyCarValue", "wait 1", "click Menu BuyCarValue");
+		Assert.Equal(3500, MenuMain.saveFile.GetInt("Coins", 0));
 		Assert.Equal(1, PlayerPrefs.GetInt("Car3"));
 		Assert.True(Menu.vehicleLock[3]);
-		play.Do("wait 0.6");
+		play.Do("wait 0.6", "click Menu BuyCarValue");
 		Assert.False(Menu.vehicleLock[3]);
-		play.Do("trigger CarSelector CarBox2", "click Menu BuyCarValue");
+		Assert.Equal(3500, MenuMain.saveFile.GetInt("Coins", 0));
+		play.Do("trigger CarSelector CarBox4", "click Menu BuyCarValue");
 		Assert.True(Play.Active("NoUnlockNotice"));
-		Assert.Equal(0, PlayerPrefs.GetInt("Car2"));
+		Assert.Equal(0, PlayerPrefs.GetInt("Car4"));
 	}
 
 	[Fact]
 	public void BuyingCircuitsSetsTheirCupKeysAndTheThirdOpensTheRatePanel()
 	{
-		Play play = Menu0(15500);
+		Play play = Menu0(16000);
 		play.Do("click Menu LoadCircuit", "trigger CircuitSelector CircuitBox2", "wait 0.02");
 		Assert.Equal("Highway Cup", Play.Text("m_CircuitName"));
-		play.Do("click CircuitSelector Buy0", "click CircuitSelector Buy1", "click CircuitSelector Buy2");
+		// A second press during the unlock animation restarts it, within its sprites.
+		int exceptions = EngineHost.ExceptionCount;
+		play.Do("click CircuitSelector Buy0", "wait 0.1", "click CircuitSelector Buy0", "wait 1.6");
+		Assert.Equal(exceptions, EngineHost.ExceptionCount);
+		play.Do("click CircuitSelector Buy1", "click CircuitSelector Buy2");
 		Assert.Equal(1, PlayerPrefs.GetInt("Cup3"));
 		Assert.True(Play.Active("RatePanel"));
 		Assert.False(Menu.trackLock[6]);
@@ -192,13 +201,22 @@ public class MenuTests
 		Assert.True(Play.Find<BoxCollider>("CarTurntable").enabled);
 		Assert.True(Play.Active("SpriteM"));
 		Assert.NotNull(Play.Find<GUITexture>("Grandfather").texture);
-		System.Collections.Generic.HashSet<string> shown = new System.Collections.Generic.HashSet<string>();
-		for (int i = 0; i < 20; i++)
+		// Each loop steps once per 0.075 s, on the fourth frame: 10 sprite changes in 0.8 s.
+		string[] loops = { "Flag", "Coin", "Arrow" };
+		string[] last = new string[3];
+		int[] changes = new int[3];
+		for (int i = 0; i <= 40; i++)
 		{
 			play.Do("wait 0.02");
-			shown.Add(Play.Find<Image>("Flag").sprite.name + Play.Find<Image>("Coin").sprite.name + Play.Find<Image>("Arrow").sprite.name);
+			for (int j = 0; j < 3; j++)
+			{
+				string name = Play.Find<Image>(loops[j]).sprite.name;
+				if (i > 0 && name != last[j])
+					changes[j]++;
+				last[j] = name;
+			}
 		}
-		Assert.True(shown.Count > 3);
+		Assert.Equal(new[] { 10, 10, 10 }, changes);
 	}
 
 	static Play WithPrefs(string prefs)

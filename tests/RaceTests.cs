@@ -29,6 +29,12 @@ public class RaceTests
 		Assert.Equal(-0.5f, (wheel.localRotation * Vector3.right).z, 2);
 		play.Do("axis Horizontal -0.5", "wait 0.1");
 		Assert.Equal(0.259f, (wheel.localRotation * Vector3.right).z, 2);
+		// The front right wheel spins by itself, even with the left one gone.
+		Play.Find<WheelAlignment>("Vehicle0").m_Fell[0] = true;
+		Transform right = Play.Find<Transform>("WheelFR");
+		Vector3 tread = right.localRotation * Vector3.up;
+		play.Do("wait 0.02");
+		Assert.NotEqual(tread, right.localRotation * Vector3.up);
 		Assert.True(Play.Find<WheelAlignmentTraffic>("Traffic0").rlWheelCollider.rpm > 100f);
 		Assert.True(Play.Find<Transform>("WheelRL").localEulerAngles.x != 0f);
 		Assert.NotEqual(new Vector3(0f, 3.5f, -10f), Play.Find<Transform>("Main Camera").position);

@@ -11,5 +11,10 @@ public class StartTests
 		Assert.Equal("1234", Play.Text("coinAmt"));
 		Assert.True(Play.Active("TutorialBox"));
 		Assert.Equal(0, EngineHost.ExceptionCount);
+
+		// A first launch keeps the 500 starting coins past LoadMain, in the save file too.
+		new Play().Start();
+		Assert.Equal("500", Play.Text("coinAmt"));
+		Assert.Equal(500, MenuMain.saveFile.GetInt("Coins", 0));
 	}
 }

@@ -26,12 +26,12 @@ public class TextureSequence : MonoBehaviour
 		{
 			for (int i = 0; i < mFrames.Length; i++)
 			{
-				guiTexture.texture = mFrames[i];
+				GetComponent<GUITexture>().texture = mFrames[i];
 				yield return new WaitForSeconds(mFrameTime);
 			}
 			for (int i = mFrames.Length - 2; mLoop == TextureSequenceLoop.pingPong && i > 0; i--)
 			{
-				guiTexture.texture = mFrames[i];
+				GetComponent<GUITexture>().texture = mFrames[i];
 				yield return new WaitForSeconds(mFrameTime);
 			}
 		} while (mLoop != TextureSequenceLoop.none);

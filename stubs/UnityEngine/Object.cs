@@ -107,12 +107,6 @@ namespace UnityEngine
 		public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
 		public Component GetComponent(Type type) { return gameObject.GetComponent(type); }
 		public T[] GetComponents<T>() { return gameObject.GetComponents<T>(); }
-
-		public Rigidbody rigidbody { get { return GetComponent<Rigidbody>(); } }
-		public Renderer renderer { get { return GetComponent<Renderer>(); } }
-		public Camera camera { get { return GetComponent<Camera>(); } }
-		public Collider collider { get { return GetComponent<Collider>(); } }
-		public GUITexture guiTexture { get { return GetComponent<GUITexture>(); } }
 	}
 
 	public class Behaviour : Component
@@ -154,6 +148,11 @@ namespace UnityEngine
 			EngineHost.StopCoroutines(this, methodName);
 		}
 
+		public void StopAllCoroutines()
+		{
+			EngineHost.StopCoroutines(this, null);
+		}
+
 		public static void print(object message)
 		{
 			Debug.Log(message);
@@ -184,8 +183,6 @@ namespace UnityEngine
 		{
 			get { return active && !destroyed && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
 		}
-
-		public GUITexture guiTexture { get { return GetComponent<GUITexture>(); } }
 
 		public void SetActive(bool value)
 		{
